@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization;
 
 [assembly: EdmSchemaAttribute()]
+[assembly: EdmRelationshipAttribute("SimplePmModel", "FK_TaskList_Categories", "Category", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Simple_PM.Category), "TaskList", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Simple_PM.TaskList), true)]
 
 namespace Simple_PM
 {
@@ -282,6 +283,165 @@ namespace Simple_PM
         }
 
         #endregion
+    }
+
+    [EdmEntityTypeAttribute(NamespaceName="SimplePmModel", Name="TaskList")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public partial class TaskList : EntityObject
+    {
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int64 TaskId
+        {
+            get { return _TaskId; }
+            set { if (_TaskId != value) { ReportPropertyChanging("TaskId"); _TaskId = StructuralObject.SetValidValue(value); ReportPropertyChanged("TaskId"); } }
+        }
+        private global::System.Int64 _TaskId;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String TaskTitle
+        {
+            get { return _TaskTitle; }
+            set { ReportPropertyChanging("TaskTitle"); _TaskTitle = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("TaskTitle"); }
+        }
+        private global::System.String _TaskTitle;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int64 CategoryId
+        {
+            get { return _CategoryId; }
+            set { ReportPropertyChanging("CategoryId"); _CategoryId = StructuralObject.SetValidValue(value); ReportPropertyChanged("CategoryId"); }
+        }
+        private global::System.Int64 _CategoryId;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int64 UserId
+        {
+            get { return _UserId; }
+            set { ReportPropertyChanging("UserId"); _UserId = StructuralObject.SetValidValue(value); ReportPropertyChanged("UserId"); }
+        }
+        private global::System.Int64 _UserId;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int32 TaskStatus
+        {
+            get { return _TaskStatus; }
+            set { ReportPropertyChanging("TaskStatus"); _TaskStatus = StructuralObject.SetValidValue(value); ReportPropertyChanged("TaskStatus"); }
+        }
+        private global::System.Int32 _TaskStatus;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.DateTime> DateCompleted
+        {
+            get { return _DateCompleted; }
+            set { ReportPropertyChanging("DateCompleted"); _DateCompleted = StructuralObject.SetValidValue(value); ReportPropertyChanged("DateCompleted"); }
+        }
+        private Nullable<global::System.DateTime> _DateCompleted;
+    }
+
+    [EdmEntityTypeAttribute(NamespaceName="SimplePmModel", Name="User")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public partial class User : EntityObject
+    {
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int64 UserId
+        {
+            get { return _UserId; }
+            set { if (_UserId != value) { ReportPropertyChanging("UserId"); _UserId = StructuralObject.SetValidValue(value); ReportPropertyChanged("UserId"); } }
+        }
+        private global::System.Int64 _UserId;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String UserName
+        {
+            get { return _UserName; }
+            set { ReportPropertyChanging("UserName"); _UserName = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("UserName"); }
+        }
+        private global::System.String _UserName;
+    }
+
+    [EdmEntityTypeAttribute(NamespaceName="SimplePmModel", Name="DashboardView")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public partial class DashboardView : EntityObject
+    {
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int64 TaskId
+        {
+            get { return _TaskId; }
+            set { if (_TaskId != value) { ReportPropertyChanging("TaskId"); _TaskId = StructuralObject.SetValidValue(value); ReportPropertyChanged("TaskId"); } }
+        }
+        private global::System.Int64 _TaskId;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String TaskTitle
+        {
+            get { return _TaskTitle; }
+            set { ReportPropertyChanging("TaskTitle"); _TaskTitle = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("TaskTitle"); }
+        }
+        private global::System.String _TaskTitle;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int64 CategoryId
+        {
+            get { return _CategoryId; }
+            set { ReportPropertyChanging("CategoryId"); _CategoryId = StructuralObject.SetValidValue(value); ReportPropertyChanged("CategoryId"); }
+        }
+        private global::System.Int64 _CategoryId;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int64 UserId
+        {
+            get { return _UserId; }
+            set { ReportPropertyChanging("UserId"); _UserId = StructuralObject.SetValidValue(value); ReportPropertyChanged("UserId"); }
+        }
+        private global::System.Int64 _UserId;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int32 TaskStatus
+        {
+            get { return _TaskStatus; }
+            set { ReportPropertyChanging("TaskStatus"); _TaskStatus = StructuralObject.SetValidValue(value); ReportPropertyChanged("TaskStatus"); }
+        }
+        private global::System.Int32 _TaskStatus;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.DateTime> DateCompleted
+        {
+            get { return _DateCompleted; }
+            set { ReportPropertyChanging("DateCompleted"); _DateCompleted = StructuralObject.SetValidValue(value); ReportPropertyChanged("DateCompleted"); }
+        }
+        private Nullable<global::System.DateTime> _DateCompleted;
+    }
+
+    [EdmEntityTypeAttribute(NamespaceName="SimplePmModel", Name="sysdiagram")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public partial class sysdiagram : EntityObject
+    {
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int32 diagram_id
+        {
+            get { return _diagram_id; }
+            set { if (_diagram_id != value) { ReportPropertyChanging("diagram_id"); _diagram_id = StructuralObject.SetValidValue(value); ReportPropertyChanged("diagram_id"); } }
+        }
+        private global::System.Int32 _diagram_id;
     }
 
     #endregion
