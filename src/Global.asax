@@ -1,0 +1,1 @@
+<%@ Application Inherits="Simple_PM.MvcApplication" Language="C#" %>
