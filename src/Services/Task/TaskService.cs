@@ -170,6 +170,7 @@ namespace Simple_PM.Services.Task
                     });
 
                 db.SaveChanges();
+                blnResult = true;
             }
 
             return blnResult;
@@ -184,6 +185,7 @@ namespace Simple_PM.Services.Task
             using(var db = new SimplePmEntities())
             {
                 var task = db.TaskLists.Where(m => m.TaskId == intTaskId).FirstOrDefault();
+                if (task == null) return null;
                 result.TaskTitle = task.TaskTitle;
                 result.TaskId = task.TaskId;
                 result.CategoryId = task.CategoryId;
@@ -203,11 +205,12 @@ namespace Simple_PM.Services.Task
             using(var db = new SimplePmEntities())
             {
                 var task = db.TaskLists.Where(m => m.TaskId == model.TaskId).FirstOrDefault();
+                if (task == null) return false;
                 task.TaskTitle = model.TaskTitle;
                 task.CategoryId = model.CategoryId;
 
                 db.SaveChanges();
-               
+                blnResult = true;
             }
 
             return blnResult;
@@ -222,10 +225,12 @@ namespace Simple_PM.Services.Task
             using (var db = new SimplePmEntities())
             {
                 var task = db.TaskLists.Where(m => m.TaskId == taskId).FirstOrDefault();
+                if (task == null) return false;
                 task.TaskStatus = 1;
                 task.DateCompleted = DateTime.Now;
 
                 db.SaveChanges();
+                blnResult = true;
             }
 
             return blnResult;
@@ -240,9 +245,11 @@ namespace Simple_PM.Services.Task
             using(var db = new SimplePmEntities())
             {
                 var task = db.TaskLists.Where(m => m.TaskId == taskId).FirstOrDefault();
+                if (task == null) return false;
                 task.TaskStatus = 0;
                 task.DateCompleted = null;
                 db.SaveChanges();
+                blnResult = true;
             }
             return blnResult;
         }
@@ -256,6 +263,7 @@ namespace Simple_PM.Services.Task
             using(var db = new SimplePmEntities())
             {
                 var task = db.TaskLists.Where(m => m.TaskId == taskId).FirstOrDefault();
+                if (task == null) return false;
                 db.TaskLists.DeleteObject(task);
                 db.SaveChanges();
                 blnResult = true;
