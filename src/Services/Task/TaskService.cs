@@ -106,7 +106,7 @@ namespace Simple_PM.Services.Task
                 }
                 else if (filterStatus == "Mix")
                 {
-                    lstTasks = lstTasks;
+                    // Mix keeps open and completed tasks alike.
                 }
                 else
                 {
