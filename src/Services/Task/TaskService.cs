@@ -36,20 +36,20 @@ namespace Simple_PM.Services.Task
         #region Get Tasks Count
         public CategoriesCount GetCategoriesCount(string username)
         {
-            var lstResult = new CategoriesCount();
+            var result = new CategoriesCount();
             using(var db = new SimplePmEntities())
             {
                 long userId = db.Users.Where(m => m.UserName == username).FirstOrDefault().UserId;
                 var lstDashboardViews = db.DashboardViews.Where(m => m.UserId == userId && m.TaskStatus != 1).ToList();
 
-                lstResult.NewFeatureCount = lstDashboardViews.Where(m => m.CategoryId == 1).Count();
-                lstResult.ChangeRequestCount = lstDashboardViews.Where(m=>m.CategoryId == 2).Count();
-                lstResult.BugsCount = lstDashboardViews.Where(m => m.CategoryId == 3).Count();
-                lstResult.TodoCount = lstDashboardViews.Where(m => m.CategoryId == 4).Count();
-                lstResult.MiscCount = lstDashboardViews.Where(m => m.CategoryId == 5).Count();
+                result.NewFeatureCount = lstDashboardViews.Where(m => m.CategoryId == 1).Count();
+                result.ChangeRequestCount = lstDashboardViews.Where(m=>m.CategoryId == 2).Count();
+                result.BugsCount = lstDashboardViews.Where(m => m.CategoryId == 3).Count();
+                result.TodoCount = lstDashboardViews.Where(m => m.CategoryId == 4).Count();
+                result.MiscCount = lstDashboardViews.Where(m => m.CategoryId == 5).Count();
                                           
             }
-            return lstResult;
+            return result;
         }
         #endregion
 
